@@ -34,8 +34,7 @@ namespace NandaToDatabase
             myreader = cmd1.ExecuteReader();
             SqlCommand cmd;
 
-            // Inserts only into an empty table; once any row exists, each later call just prints
-            // the table and the new record is not stored.
+            // Prints the rows stored so far, then inserts the new record.
             if (myreader.HasRows)
             {
                 while (myreader.Read())
@@ -48,7 +47,6 @@ namespace NandaToDatabase
                     Console.WriteLine(myreader[5].ToString());
                 }
               }
-            else
             {
                 // The reader must be closed before another command runs on the same connection.
                 myreader.Close();
