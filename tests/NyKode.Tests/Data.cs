@@ -48,7 +48,9 @@ namespace NyKode.Tests
         /// <summary>Makes the output folder of the project in folder the current folder.</summary>
         public static void StartIn(string folder)
         {
-            Directory.SetCurrentDirectory(Path.Combine(Root, folder) + Output.Substring(Project.Length));
+            string start = Path.Combine(Root, folder) + Output.Substring(Project.Length);
+            Directory.CreateDirectory(start);
+            Directory.SetCurrentDirectory(start);
         }
 
         public static void RunMain(string name, string folder, params string[] args)

@@ -258,11 +258,11 @@ namespace InvInd
                                 stemmer.add(search);
                                 stemmer.stem();
                                 search = stemmer.ToString();
-                                InvInd.IndexTerm temp2 = new InvInd.IndexTerm();
-                                temp2.word = search;
-                                temp2.code = code;
-                                temp2.weight = factor;
-                                temp.Add(temp2);
+                                InvInd.IndexTerm term = new InvInd.IndexTerm();
+                                term.word = search;
+                                term.code = code;
+                                term.weight = factor;
+                                temp.Add(term);
                                 // sum counts terms that are not stop words, whatever their field
                                 // weight, so the document length is sqrt(term count), not the norm
                                 // of the weighted vector. A row with no terms gets length 0 and
@@ -383,11 +383,11 @@ namespace InvInd
                             stemmer.add(search);
                             stemmer.stem();
                             search = stemmer.ToString();
-                            InvInd.IndexTerm temp2 = new InvInd.IndexTerm();
-                            temp2.word = search;
-                            temp2.code = code;
-                            temp2.weight = factor;
-                            temp.Add(temp2);
+                            InvInd.IndexTerm term = new InvInd.IndexTerm();
+                            term.word = search;
+                            term.code = code;
+                            term.weight = factor;
+                            temp.Add(term);
                         }
                     }
                 }
