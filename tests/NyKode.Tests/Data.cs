@@ -21,14 +21,20 @@ namespace NyKode.Tests
         static readonly string Project = Path.GetFullPath(Path.Combine(Output, "..", "..", ".."));
         public static readonly string Root = Path.GetFullPath(Path.Combine(Project, "..", ".."));
 
-        public static void NewDatabase(params string[] sqlFiles)
+        public static void NewDatabase()
         {
             string dir = Path.Combine(Path.GetTempPath(), "nykode-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("SQL_DATA_DIR", dir);
             Sqlite3("NyKode.sql");
-            foreach (string file in sqlFiles)
-                Sqlite3(file);
+        }
+
+        /// <summary>The database as the README's setup fills it.</summary>
+        public static void Filled()
+        {
+            NewDatabase();
+            RunMain("KpoToDatabase", "001_KpoToDatabase/src");
+            RunMain("NandaToDatabase", "002_NandaToDatabase/src");
         }
 
         static void Sqlite3(string sqlFile)

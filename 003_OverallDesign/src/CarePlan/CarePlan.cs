@@ -75,6 +75,8 @@ namespace CarePlan
         }
     }
 
+    public delegate void CarePlanEventHandler(object sender, CarePlanEventArgs e);
+
     [Serializable]
     public class CarePlanEventArgs : EventArgs
     {

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using LidorSystems.IntegralUI;
-using LidorSystems.IntegralUI.Lists;
 
 using OverallDesign;
-using EDDNOClasses;
 using HelpDisplay;
 using InvInd;
 

@@ -150,7 +150,7 @@ namespace OverallDesign
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             // This browser gets no Accept handler, unlike the one opened in button1_Click.
-            BrowserForm browserForm = new BrowserForm(true);
+            BrowserForm browserForm = new BrowserForm(true, "");
             browserForm.Show(this);
         }
 
@@ -165,7 +165,7 @@ namespace OverallDesign
 
         private void button1_Click(object sender, EventArgs e)
         {
-            BrowserForm browserForm = new BrowserForm(true);
+            BrowserForm browserForm = new BrowserForm(true, "");
             browserForm.Accept += new EventHandler(browserForm_Accept);
             browserForm.Show(this);
         }

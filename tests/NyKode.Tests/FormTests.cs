@@ -1,0 +1,93 @@
+using System.Linq;
+using System.Windows.Forms;
+using CarePlan;
+using InvInd;
+using OverallDesign;
+using Xunit;
+
+namespace NyKode.Tests
+{
+    public class FormTests
+    {
+        static string[] Causes(ChangeDiagnosisForm form)
+        {
+            ComboBox causes = Ui.Find<ComboBox>(form, "cmbRt");
+            Ui.Raise(causes, "OnDropDown", System.EventArgs.Empty);
+            return causes.Items.Cast<string>().ToArray();
+        }
+
+        static void Pick(ChangeDiagnosisForm form, int cause)
+        {
+            ComboBox causes = Ui.Find<ComboBox>(form, "cmbRt");
+            causes.SelectedIndex = cause;
+            Ui.Raise(causes, "OnSelectionChangeCommitted", System.EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ChangeDiagnosisForm_lists_the_risk_factors_and_OK_stores_the_picked_cause()
+        {
+            Data.Filled();
+            Diagnosis diagnosis = new Diagnosis { Label = "Risiko for fall" };
+            int raised = 0;
+            diagnosis.CarePlanEvent += delegate { raised++; };
+            ChangeDiagnosisForm form = new ChangeDiagnosisForm(diagnosis);
+            form.Show();
+
+            Assert.Equal(new[] { "Alder over 65 år", "Svimmelhet og nedsatt balanse", "Urolig omgivelse med mange hindringer" }, Causes(form));
+            Pick(form, 1);
+            Assert.Equal("Risiko for fall -- rt Svimmelhet og nedsatt balanse", Ui.Find<RichTextBox>(form, "rtxDiagnoses").Text);
+            Ui.Find<Button>(form, "btnOK").PerformClick();
+
+            Assert.Equal(" -- rt Svimmelhet og nedsatt balanse", diagnosis.Rt);
+            Assert.Equal(1, raised);
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void ChangeDiagnosisForm_lists_the_related_factors_of_a_diagnosis_without_risk_factors()
+        {
+            Data.Filled();
+            using (ChangeDiagnosisForm form = new ChangeDiagnosisForm(new Diagnosis { Label = "Søvnforstyrrelse" }))
+            {
+                form.Show();
+                Assert.Equal(new[] { "Støy og lys i omgivelsene", "Smerter om natten" }, Causes(form));
+            }
+        }
+
+        [Fact]
+        public void SearchForm_leads_through_ResultForm_and_RelatedToForm_to_ReturningDiagnoses()
+        {
+            Data.Filled();
+            Data.StartIn("003_OverallDesign/src/OverallDesign");
+            InvertedIndex index = new InvertedIndex();
+            index.extractTerms();
+            SearchForm search = new SearchForm(index);
+            int returned = 0;
+            search.ReturningDiagnoses += delegate { returned++; };
+            search.Show();
+
+            search.txtSearch.Text = "smerte";
+            Ui.Find<Button>(search, "btnSearch").PerformClick();
+            ResultForm result = (ResultForm)search.OwnedForms.Single();
+            ListView hits = Ui.Find<ListView>(result, "lvwResult");
+            Assert.Equal(new[] { "Akutt smerte", "Søvnforstyrrelse", "Ubalansert ernæring: mindre enn kroppens behov" },
+                hits.Items.Cast<ListViewItem>().Select(item => item.Text));
+
+            Button ok = Ui.Find<Button>(result, "btnOK");
+            Assert.Equal("Du må krysse av for en diagnose, eller trykke \"Avbryt\"", Ui.AnswerMessageBox(ok.PerformClick));
+            Assert.True(result.Visible);
+            Assert.Empty(Application.OpenForms.OfType<RelatedToForm>());
+
+            hits.Items[0].Checked = true;
+            ok.PerformClick();
+            RelatedToForm related = Application.OpenForms.OfType<RelatedToForm>().Single();
+            Assert.Equal(new[] { "Skade fra biologiske, kjemiske eller fysiske påvirkninger" }, Causes(related));
+            Pick(related, 0);
+            Ui.Find<Button>(related, "btnOK").PerformClick();
+
+            Assert.Equal(1, returned);
+            Assert.Equal("Akutt smerte", search.Lab);
+            Assert.Equal(" -- rt Skade fra biologiske, kjemiske eller fysiske påvirkninger", search.Rt);
+        }
+    }
+}
