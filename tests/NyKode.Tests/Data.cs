@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using InvInd;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -35,6 +36,7 @@ namespace NyKode.Tests
             NewDatabase();
             RunMain("KpoToDatabase", "001_KpoToDatabase/src");
             RunMain("NandaToDatabase", "002_NandaToDatabase/src");
+            Sqlite3("NyKodeKlasser.sql");
         }
 
         static void Sqlite3(string sqlFile)
@@ -57,6 +59,16 @@ namespace NyKode.Tests
             string start = Path.Combine(Root, folder) + Output.Substring(Project.Length);
             Directory.CreateDirectory(start);
             Directory.SetCurrentDirectory(start);
+        }
+
+        /// <summary>The index as the program builds it, started in its output folder.</summary>
+        public static InvertedIndex Index()
+        {
+            StartIn("003_OverallDesign/src/OverallDesign");
+            InvertedIndex invInd = new InvertedIndex();
+            invInd.extractTerms();
+            invInd.extractTermsNIC();
+            return invInd;
         }
 
         public static void RunMain(string name, string folder, params string[] args)

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using CarePlan;
-using InvInd;
 using OverallDesign;
 using Xunit;
 
@@ -58,10 +57,7 @@ namespace NyKode.Tests
         public void SearchForm_leads_through_ResultForm_and_RelatedToForm_to_ReturningDiagnoses()
         {
             Data.Filled();
-            Data.StartIn("003_OverallDesign/src/OverallDesign");
-            InvertedIndex index = new InvertedIndex();
-            index.extractTerms();
-            SearchForm search = new SearchForm(index);
+            SearchForm search = new SearchForm(Data.Index());
             int returned = 0;
             search.ReturningDiagnoses += delegate { returned++; };
             search.Show();

@@ -21,11 +21,7 @@ namespace NyKode.Tests
         {
             Data.NewDatabase();
             Data.Query(Rows);
-            Data.StartIn("003_OverallDesign/src/OverallDesign");
-            InvertedIndex index = new InvertedIndex();
-            index.extractTerms();
-            index.extractTermsNIC();
-            return index;
+            return Data.Index();
         }
 
         static int[] Codes(object result)

@@ -152,7 +152,6 @@ namespace OverallDesign
                 // legger data inn i rtfeltet
                 
                 frmHelp.Text = d;
-                Font curr = frmHelp.rtxHelp.SelectionFont;
                 // Assigning SelectedText inserts at the caret using the current selection font and
                 // colour. Each assignment therefore appends with the style set just before it.
                 frmHelp.rtxHelp.SelectionFont = new Font("Arial", 10, FontStyle.Bold);
@@ -202,14 +201,16 @@ namespace OverallDesign
                         // The search starts one past the previous hit, so the loop moves forward
                         // and ends when Find returns -1. A match at position 0 is never found.
                         int tmpStart = start + 1;
-                        // Find with None ignores case and selects the match. The write below
-                        // replaces it with the query word in blue, so the shown text takes the
-                        // query's casing.
+                        // Find with None ignores case. The match is selected here, since Mono's
+                        // Find does not select it; the write below replaces it with the query word,
+                        // so the shown text takes the query's casing, and then colours it blue.
                         start = frmHelp.rtxHelp.Find(word, tmpStart, RichTextBoxFinds.None);
                         if (start >= 0)
                         {
-                            frmHelp.rtxHelp.SelectionColor = Color.Blue;
+                            frmHelp.rtxHelp.Select(start, word.Length);
                             frmHelp.rtxHelp.SelectedText = word;
+                            frmHelp.rtxHelp.Select(start, word.Length);
+                            frmHelp.rtxHelp.SelectionColor = Color.Blue;
                         }
                     }
                 }
