@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using HelpDisplay;
 using InvInd;
@@ -86,6 +87,9 @@ namespace NyKode.Tests
             Ui.Find<TextBox>(form, "txtQuery").Text = "Trening";
             ListView list = Ui.Find<ListView>(form, "lswResult");
             Assert.Equal(new[] { "Trening: gangtrening" }, Texts(list));
+            Ui.Raise(list, "OnItemMouseHover", new ListViewItemMouseHoverEventArgs(list.Items[0]));
+            ToolTip tip = (ToolTip)typeof(SearchIntForm).GetField("toolTip1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            Assert.StartsWith("Trening: gangtrening\n", tip.GetToolTip(list));
             Click(list, 0);
             Ui.Find<Button>(form, "btnOK").PerformClick();
 
@@ -117,10 +121,11 @@ namespace NyKode.Tests
         }
 
         [Fact]
-        public void BrowserForm_in_NIC_mode_opens_the_class_of_the_diagnosis()
+        public void BrowserForm_in_NIC_mode_opens_the_class_of_the_diagnosis_and_Velg_accepts_the_hovered_intervention()
         {
             Start();
             BrowserForm form = new BrowserForm(false, "Risiko for fall");
+            form.Accept += delegate { accepted = form.Label; };
             form.Show();
 
             TreeView tree = Ui.Find<TreeView>(form, "tvwNANDA");
@@ -128,6 +133,12 @@ namespace NyKode.Tests
             Assert.Equal(new[] { "Risikohåndtering" }, classes.Where(node => node.IsExpanded).Select(node => node.Text));
             Assert.Equal(new[] { "Fallforebygging", "Infeksjonsforebygging", "Miljøtilrettelegging: sikkerhet" },
                 classes.Single(node => node.IsExpanded).Nodes.Cast<TreeNode>().Select(node => node.Text));
+
+            Ui.Raise(tree, "OnNodeMouseHover", new TreeNodeMouseHoverEventArgs(classes.Single(node => node.IsExpanded).Nodes[0]));
+            HelpForm help = (HelpForm)form.OwnedForms.Single();
+            Assert.StartsWith("Fallforebygging\n\n\nDefinisjon\n", help.rtxHelp.Text);
+            Ui.Find<Button>(help, "btnSelect").PerformClick();
+            Assert.Equal("Fallforebygging", accepted);
         }
     }
 }

@@ -54,6 +54,18 @@ namespace NyKode.Tests
         }
 
         [Fact]
+        public void ChooseActivityForm_opens_its_layout()
+        {
+            using (ChooseActivityForm form = new ChooseActivityForm())
+            {
+                form.Show();
+                ListView list = Ui.Find<ListView>(form, "listView1");
+                Assert.True(list.Visible);
+                Assert.True(form.ClientRectangle.Contains(list.Bounds));
+            }
+        }
+
+        [Fact]
         public void SearchForm_leads_through_ResultForm_and_RelatedToForm_to_ReturningDiagnoses()
         {
             Data.Filled();
