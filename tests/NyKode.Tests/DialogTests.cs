@@ -137,6 +137,7 @@ namespace NyKode.Tests
             Ui.Raise(tree, "OnNodeMouseHover", new TreeNodeMouseHoverEventArgs(classes.Single(node => node.IsExpanded).Nodes[0]));
             HelpForm help = (HelpForm)form.OwnedForms.Single();
             Assert.StartsWith("Fallforebygging\n\n\nDefinisjon\n", help.rtxHelp.Text);
+            Ui.Raise(tree, "OnNodeMouseHover", new TreeNodeMouseHoverEventArgs(classes.Single(node => node.IsExpanded)));
             Ui.Find<Button>(help, "btnSelect").PerformClick();
             Assert.Equal("Fallforebygging", accepted);
         }

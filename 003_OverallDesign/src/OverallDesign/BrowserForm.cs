@@ -113,8 +113,10 @@ namespace OverallDesign
                 {
                     konn1.Open();
                     // Set before the lookup so that choosing from the help window returns this
-                    // node's text even if the lookup below fails.
-                    hoverLabel = nodeSelected.Text;
+                    // node's text even if the lookup below fails. A domain or class node leaves it
+                    // at the entry hovered last, so that no domain or class is chosen.
+                    if (nodeSelected.Level == 2)
+                        hoverLabel = nodeSelected.Text;
 
                     string diag = nodeSelected.Text;
 
