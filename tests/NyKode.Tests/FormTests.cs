@@ -86,7 +86,11 @@ namespace NyKode.Tests
             Assert.True(result.Visible);
             Assert.Empty(Application.OpenForms.OfType<RelatedToForm>());
 
+            hits.Items[1].Checked = true;
+            hits.Items[1].Checked = false;
+            hits.Items[2].Checked = true;
             hits.Items[0].Checked = true;
+            Assert.Equal(new[] { "Akutt smerte" }, hits.CheckedItems.Cast<ListViewItem>().Select(item => item.Text));
             ok.PerformClick();
             RelatedToForm related = Application.OpenForms.OfType<RelatedToForm>().Single();
             Assert.Equal(new[] { "Skade fra biologiske, kjemiske eller fysiske påvirkninger" }, Causes(related));

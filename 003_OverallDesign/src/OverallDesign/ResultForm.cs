@@ -15,7 +15,6 @@ namespace OverallDesign
 	    private InvertedIndex invInd;
         private SearchForm parent;
         private HelpForm frmHelp;
-        private int repetedCheckedChange;
         private bool firstCheckedDhange;
         private string label;
         #endregion
@@ -231,14 +230,12 @@ namespace OverallDesign
         {
             // ItemCheck fires before the checked state changes, so CheckedItems still holds the
             // old state here.
-            repetedCheckedChange++;
             ListView.CheckedListViewItemCollection selected = lvwResult.CheckedItems;
-            // Meant to keep at most one box checked: on every second change after the first, the
-            // earlier checked item is unchecked. Unchecking it raises ItemCheck again and advances
-            // the counter.
-            if (selected.Count != 0 && firstCheckedDhange && repetedCheckedChange % 2 == 0)
+            // Keeps at most one box checked: when a box is being checked, the earlier checked item
+            // is unchecked.
+            if (selected.Count != 0 && firstCheckedDhange && e.NewValue == CheckState.Checked)
             {
-                // Setting Checked here re-enters this handler.
+                // Setting Checked here re-enters this handler as an unchecking, which stops there.
                 selected[0].Checked = false;
             }
             if (!firstCheckedDhange)
