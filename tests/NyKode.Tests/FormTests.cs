@@ -43,14 +43,17 @@ namespace NyKode.Tests
         }
 
         [Fact]
-        public void ChangeDiagnosisForm_lists_the_related_factors_of_a_diagnosis_without_risk_factors()
+        public void ChangeDiagnosisForm_lists_the_related_factors_of_a_diagnosis_without_risk_factors_and_OK_without_a_choice_keeps_its_cause()
         {
             Data.Filled();
-            using (ChangeDiagnosisForm form = new ChangeDiagnosisForm(new Diagnosis { Label = "Søvnforstyrrelse" }))
+            Diagnosis diagnosis = new Diagnosis { Label = "Søvnforstyrrelse", Rt = " -- rt Smerter om natten" };
+            using (ChangeDiagnosisForm form = new ChangeDiagnosisForm(diagnosis))
             {
                 form.Show();
                 Assert.Equal(new[] { "Støy og lys i omgivelsene", "Smerter om natten" }, Causes(form));
+                Ui.Find<Button>(form, "btnOK").PerformClick();
             }
+            Assert.Equal(" -- rt Smerter om natten", diagnosis.Rt);
         }
 
         [Fact]

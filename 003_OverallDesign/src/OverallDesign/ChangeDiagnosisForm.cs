@@ -21,6 +21,7 @@ namespace OverallDesign
             InitializeComponent();
             dia = inDia;
             Label = dia.Label;
+            Rt = dia.Rt;
             FreeText = false;
         }
 
@@ -110,6 +111,7 @@ namespace OverallDesign
                 if ((int)g.MeasureString(s, cmbRt.Font).Width > drpdLength)
                     drpdLength = (int)g.MeasureString(s, cmbRt.Font).Width;
             }
+            g.Dispose();
             // Widens the dropdown to the widest item measured with the combo's font so long causes
             // are not cut off.
             cmbRt.DropDownWidth = drpdLength;
@@ -127,8 +129,7 @@ namespace OverallDesign
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // Rt is still null if the user never picked or typed a cause, and that null overwrites
-            // the diagnosis' existing value.
+            // Rt still holds the diagnosis' own cause if the user never picked or typed one.
             dia.Rt = Rt;
             dia.changed();
             this.Close();
@@ -137,8 +138,8 @@ namespace OverallDesign
         private void ChangeDiagnosisForm_Load(object sender, EventArgs e)
         {
             rtxDiagnoses.Text = Label;
-            // Compares to the empty string only; a null Rt still adds the " r/t " separator.
-            if (dia.Rt != "")
+            // A diagnosis without a cause gets no " r/t " separator.
+            if (!String.IsNullOrEmpty(dia.Rt))
                 rtxDiagnoses.Text += " r/t " + dia.Rt;
         }
 
