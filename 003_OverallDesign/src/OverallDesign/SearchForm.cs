@@ -149,8 +149,8 @@ namespace OverallDesign
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            // This browser gets no Accept handler, unlike the one opened in button1_Click.
             BrowserForm browserForm = new BrowserForm(true, "");
+            browserForm.Accept += new EventHandler(browserForm_Accept);
             browserForm.Show(this);
         }
 
