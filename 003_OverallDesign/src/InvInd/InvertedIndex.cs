@@ -179,8 +179,8 @@ namespace InvInd
                     searchedList = new LinkedList<Posting>();
                     searchedList = searchedTerm.list;
 
-                    // The idf is computed here but the scores below do not use it: every matched
-                    // NIC document scores 1, so the ranking does not separate them.
+                    // The idf is computed here but the scores below do not use it: a matched NIC
+                    // document scores 1 for each query word that it holds.
                     temp = Math.Log((155.0 / searchedTerm.docFreq));
 
                     foreach (Posting posting in searchedList)
@@ -193,7 +193,7 @@ namespace InvInd
                         else
                         {
                             docCountTermUpdate = docCount[posting.code];
-                            temp = docCountTermUpdate;
+                            temp = docCountTermUpdate + 1;
                             docCount[posting.code] = temp;
                         }
                     }
@@ -272,14 +272,14 @@ namespace InvInd
                         }
                     }
 
-                    // Add throws on a repeated code; the catch below would then stop reading the
-                    // remaining rows and keep only the partial index.
+                    // Add throws on a repeated code; the catch below then prints and rethrows it.
                     docLengths.Add(code, Math.Sqrt(sum));
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
 
             DBConnection.Close();
@@ -291,12 +291,12 @@ namespace InvInd
             System.Collections.ArrayList temp2 = new System.Collections.ArrayList();
             int first = 0;
             int counter2 = 0;
-            // A do/while indexes temp[0] before checking Count, so an empty result from the
-            // database throws here.
+            // The do/while runs once before checking Count, so an empty result from the database
+            // is checked for here and gives an empty index.
             do
             {
                 int next = 1;
-                if (temp[first] != null)
+                if (first < temp.Count && temp[first] != null)
                 {
                     LinkedList<Posting> list = new LinkedList<Posting>();
                     Posting p = new Posting();
@@ -395,6 +395,7 @@ namespace InvInd
             catch (Exception e)
             {
                 Console.WriteLine(e.ToString());
+                throw;
             }
 
             DBConnection.Close();
@@ -409,7 +410,7 @@ namespace InvInd
             do
             {
                 int next = 1;
-                if (temp[first] != null)
+                if (first < temp.Count && temp[first] != null)
                 {
                     LinkedList<Posting> list = new LinkedList<Posting>();
                     Posting p = new Posting();
