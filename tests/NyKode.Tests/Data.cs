@@ -34,8 +34,8 @@ namespace NyKode.Tests
         public static void Filled()
         {
             NewDatabase();
-            RunMain("KpoToDatabase", "001_KpoToDatabase/src");
-            RunMain("NandaToDatabase", "002_NandaToDatabase/src");
+            RunMain("KpoToDatabase", "src/KpoToDatabase");
+            RunMain("NandaToDatabase", "src/NandaToDatabase");
             Sqlite3("NyKodeKlasser.sql");
         }
 
@@ -64,7 +64,7 @@ namespace NyKode.Tests
         /// <summary>The index as the program builds it, started in its output folder.</summary>
         public static InvertedIndex Index()
         {
-            StartIn("003_OverallDesign/src/OverallDesign");
+            StartIn("src/OverallDesign");
             InvertedIndex invInd = new InvertedIndex();
             invInd.extractTerms();
             invInd.extractTermsNIC();

@@ -8,7 +8,7 @@ namespace NyKode.Tests
         public void KpoToDatabase_stores_every_domain_class_and_intervention()
         {
             Data.NewDatabase();
-            Data.RunMain("KpoToDatabase", "001_KpoToDatabase/src");
+            Data.RunMain("KpoToDatabase", "src/KpoToDatabase");
 
             Assert.Equal(new[] { "1|Fysiologisk: grunnleggende|Omsorg som støtter fysisk funksjon og egenomsorg",
                 "2|Fysiologisk: kompleks|Omsorg som støtter homeostatisk regulering", "4|Sikkerhet|Omsorg som verner mot skade" },
@@ -24,7 +24,7 @@ namespace NyKode.Tests
         public void NandaToDatabase_stores_every_diagnosis_of_the_file()
         {
             Data.NewDatabase();
-            Data.RunMain("NandaToDatabase", "002_NandaToDatabase/src");
+            Data.RunMain("NandaToDatabase", "src/NandaToDatabase");
 
             Assert.Equal(new[] { "2|Ubalansert ernæring: mindre enn kroppens behov", "132|Akutt smerte", "155|Risiko for fall", "198|Søvnforstyrrelse" },
                 Data.Query("select Kode, Diagnose from NANDA order by Kode"));
