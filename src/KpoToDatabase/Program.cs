@@ -64,11 +64,9 @@ namespace KpoToDatabase
                 string domainName = "";
                 string domainNr = "";
                 string className = "";
-                string classAbrShort = "";
-                string klass = "";
                 string intKode = "";
                 string intName = "";
-                string intDef = "";
+                string domainDescription = "";
                 string sqlInsertCmd = "";
                 string inputLine;
 
@@ -80,23 +78,23 @@ namespace KpoToDatabase
                     if (inputLine.Contains("Domene:"))
                     {
                         Regex reg = new Regex(@"\d");
-                        Match match2 = reg.Match(inputLine);
+                        Match match = reg.Match(inputLine);
                         // Only the first single digit is taken as the domain number, e.g. "Domene:
                         // 3 Atferd" gives Nr "3" and name "Atferd".
-                        domainNr = match2.Value;
+                        domainNr = match.Value;
 
                         int index = inputLine.IndexOf(domainNr);
                         string sub = inputLine.Substring(index + 1);
                         domainName = sub.Trim();
                         // The line after a domain header is consumed as its description; at end of
                         // file ReadLine returns null, which is stored as an empty string.
-                        intDef = sr.ReadLine();
+                        domainDescription = sr.ReadLine();
 
                         //DB insert statements
                         int d_number = int.Parse(domainNr);
 
                         sqlInsertCmd = "INSERT INTO Domene (Nr, Navn, Beskrivelse) VALUES (@Nr, @Navn, @Beskrivelse)";
-                        p.writeToDatabase(sqlInsertCmd, new SqlParameter("@Nr", d_number), new SqlParameter("@Navn", domainName), new SqlParameter("@Beskrivelse", intDef ?? ""));
+                        p.writeToDatabase(sqlInsertCmd, new SqlParameter("@Nr", d_number), new SqlParameter("@Navn", domainName), new SqlParameter("@Beskrivelse", domainDescription ?? ""));
                     }
                     else if (inputLine.Contains("Intervensjoner:"))
                     {
@@ -115,8 +113,8 @@ namespace KpoToDatabase
                         // The first four consecutive digits form the code, e.g. "Aktivitetsterapi
                         // (4310)" gives code 4310 and name "Aktivitetsterapi".
                         Regex reg = new Regex(@"\d\d\d\d");
-                        Match match2 = reg.Match(inputLine);
-                        intKode = match2.Value;
+                        Match match = reg.Match(inputLine);
+                        intKode = match.Value;
 
                         int i_number = int.Parse(intKode);
 
@@ -126,13 +124,12 @@ namespace KpoToDatabase
                         // throws.
                         string sub = inputLine.Substring(0, index);
                         intName = sub.Trim();
-                        // Each intervention is linked by name to the last class header read.
-                        klass = className;
 
                          //DB insert statements
 
+                        // Each intervention is linked by name to the last class header read.
                        sqlInsertCmd = "INSERT INTO NIC (Kode, Intervensjon, KlasseNavn) VALUES (@Kode, @Intervensjon, @KlasseNavn)";
-                       p.writeToDatabase(sqlInsertCmd, new SqlParameter("@Kode", i_number), new SqlParameter("@Intervensjon", intName), new SqlParameter("@KlasseNavn", klass));
+                       p.writeToDatabase(sqlInsertCmd, new SqlParameter("@Kode", i_number), new SqlParameter("@Intervensjon", intName), new SqlParameter("@KlasseNavn", className));
                     }
                    
                 }
