@@ -18,7 +18,7 @@ namespace NandaToDatabase
         /// <summary>
         /// Opens a new connection for each record; it is closed only when no exception occurs.
         /// </summary>
-        private void writeToDatabase(string code, string diagnosis, string definiton, string definingCharacteristics,string riskFactors,string relatedFactors)
+        private void writeToDatabase(string code, string diagnosis, string definition, string definingCharacteristics,string riskFactors,string relatedFactors)
         {
             var sb = new SqlConnectionStringBuilder();
 
@@ -27,42 +27,39 @@ namespace NandaToDatabase
 
             SqlConnection cn = new SqlConnection(sb.ConnectionString);
             // Throws FormatException before any database work if the code is not a whole number.
-            int myint = System.Convert.ToInt32(code);
+            int codeNumber = System.Convert.ToInt32(code);
             cn.Open();
-            SqlDataReader myreader = null;
-            SqlCommand cmd1 = new SqlCommand("select * from NANDA order by Kode", cn);
-            myreader = cmd1.ExecuteReader();
+            SqlCommand selectCmd = new SqlCommand("select * from NANDA order by Kode", cn);
+            SqlDataReader reader = selectCmd.ExecuteReader();
             SqlCommand cmd;
 
             // Prints the rows stored so far, then inserts the new record.
-            if (myreader.HasRows)
+            if (reader.HasRows)
             {
-                while (myreader.Read())
+                while (reader.Read())
                 {
-                    Console.WriteLine(myreader[0].ToString());
-                    Console.WriteLine(myreader[1].ToString());
-                    Console.WriteLine(myreader[2].ToString());
-                    Console.WriteLine(myreader[3].ToString());
-                    Console.WriteLine(myreader[4].ToString());
-                    Console.WriteLine(myreader[5].ToString());
+                    Console.WriteLine(reader[0].ToString());
+                    Console.WriteLine(reader[1].ToString());
+                    Console.WriteLine(reader[2].ToString());
+                    Console.WriteLine(reader[3].ToString());
+                    Console.WriteLine(reader[4].ToString());
+                    Console.WriteLine(reader[5].ToString());
                 }
-              }
-            {
-                // The reader must be closed before another command runs on the same connection.
-                myreader.Close();
-                cmd = new SqlCommand();
-                cmd.CommandText = @"INSERT INTO NANDA (Kode, Diagnose, Definisjon, Kjennetegn,Risikofaktorer, Relatertefaktorer) VALUES (@kode, @diagnose, @definisjon, @kjennetegn, @risikofaktorer, @relatertefaktorer)";
-                cmd.Parameters.AddWithValue("@kode", myint);
-                cmd.Parameters.AddWithValue("@diagnose", diagnosis);
-                cmd.Parameters.AddWithValue("@definisjon", definiton);
-                cmd.Parameters.AddWithValue("@kjennetegn", definingCharacteristics);
-                cmd.Parameters.AddWithValue("@risikofaktorer", riskFactors);
-                cmd.Parameters.AddWithValue("@relatertefaktorer", relatedFactors);
-                cmd.CommandType = CommandType.Text;
-
-                cmd.Connection = cn;
-                cmd.ExecuteNonQuery();
             }
+            // The reader must be closed before another command runs on the same connection.
+            reader.Close();
+            cmd = new SqlCommand();
+            cmd.CommandText = @"INSERT INTO NANDA (Kode, Diagnose, Definisjon, Kjennetegn,Risikofaktorer, Relatertefaktorer) VALUES (@kode, @diagnose, @definisjon, @kjennetegn, @risikofaktorer, @relatertefaktorer)";
+            cmd.Parameters.AddWithValue("@kode", codeNumber);
+            cmd.Parameters.AddWithValue("@diagnose", diagnosis);
+            cmd.Parameters.AddWithValue("@definisjon", definition);
+            cmd.Parameters.AddWithValue("@kjennetegn", definingCharacteristics);
+            cmd.Parameters.AddWithValue("@risikofaktorer", riskFactors);
+            cmd.Parameters.AddWithValue("@relatertefaktorer", relatedFactors);
+            cmd.CommandType = CommandType.Text;
+
+            cmd.Connection = cn;
+            cmd.ExecuteNonQuery();
             cn.Close();
         }
         static void Main(string[] args)
@@ -154,8 +151,8 @@ namespace NandaToDatabase
                 }
                 // Writes the final record, which no following code line triggers; with an empty
                 // file this still runs with an empty code and fails in the integer conversion.
-                Program ss=new Program();
-                ss.writeToDatabase(code, diagnosis, definition, definingCharacteristics, riskFactors, relatedFactors);
+                Program program=new Program();
+                program.writeToDatabase(code, diagnosis, definition, definingCharacteristics, riskFactors, relatedFactors);
             }
         }
     }
