@@ -10,7 +10,7 @@ namespace CarePlan
         public ArrayList diagnoses = new ArrayList();
         private Diagnosis freeInt;
         [NonSerialized]
-        private CarePlanEventHandler t;
+        private CarePlanEventHandler carePlanEvent;
         private String pasName;
 
         public Diagnosis FreeInterventions
@@ -22,16 +22,16 @@ namespace CarePlan
         public event CarePlanEventHandler CarePlanEvent
         {
             // Synchronized locks on the instance, so adding and removing handlers from different
-            // threads cannot lose an update to t.
+            // threads cannot lose an update to carePlanEvent.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                t += value; //Adding event to eventhandling
+                carePlanEvent += value; //Adding event to eventhandling
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                t -= value; //Removing event from eventhandling
+                carePlanEvent -= value; //Removing event from eventhandling
             }
         }
 
@@ -52,10 +52,10 @@ namespace CarePlan
             diagnoses.Insert(0, newDiagnosis);
 
             //Throwing the event to eventhandler
-            CarePlanEventArgs carePlanEvent = new CarePlanEventArgs(CarePlanEventArgs.CarePlanEventType.Diagnosis);
-            // With no subscribers, t is null and raising the event is skipped.
-            if(t != null)
-                t(this, carePlanEvent);
+            CarePlanEventArgs args = new CarePlanEventArgs(CarePlanEventArgs.CarePlanEventType.Diagnosis);
+            // With no subscribers, carePlanEvent is null and raising the event is skipped.
+            if(carePlanEvent != null)
+                carePlanEvent(this, args);
         }
 
         /// <summary>
@@ -64,9 +64,9 @@ namespace CarePlan
         /// </summary>
         public void changed()
         {
-            CarePlanEventArgs carePlanEvent = new CarePlanEventArgs(CarePlanEventArgs.CarePlanEventType.Diagnosis);
-            if (t != null)
-                t(this, carePlanEvent);
+            CarePlanEventArgs args = new CarePlanEventArgs(CarePlanEventArgs.CarePlanEventType.Diagnosis);
+            if (carePlanEvent != null)
+                carePlanEvent(this, args);
         }
 
         public ArrayList getDiagnoses()
