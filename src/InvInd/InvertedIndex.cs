@@ -38,35 +38,35 @@ namespace InvInd
             System.Collections.ArrayList queryTerms;
             String token;
 
-            LexicalAnalyser l = new LexicalAnalyser(query);
-            InvInd.IndexTerm queryIndexTerm;
+            LexicalAnalyser analyser = new LexicalAnalyser(query);
+            IndexTerm queryIndexTerm;
 
             queryTerms = new System.Collections.ArrayList();
 
-            Stemmer s = new Stemmer();
+            Stemmer stemmer = new Stemmer();
 
             // Query tokens are stemmed but not checked against stop words, so a stop word in the
             // query only matches if it was indexed, which extractTerms prevents.
-            while (l.GetTerm(out token))
+            while (analyser.GetTerm(out token))
             {
-                s.add(token);
-                s.stem();
-                token = s.ToString();
+                stemmer.add(token);
+                stemmer.stem();
+                token = stemmer.ToString();
 
-                queryIndexTerm = new InvInd.IndexTerm();
+                queryIndexTerm = new IndexTerm();
                 queryIndexTerm.word = token;
                 queryIndexTerm.code = 0;
                 queryIndexTerm.weight = 0.0;
                 queryTerms.Add(queryIndexTerm);
             }
 
-            InvInd.IndTermComp indTermComp = new IndTermComp();
+            IndTermComp indTermComp = new IndTermComp();
             System.Collections.ArrayList searchResult = new System.Collections.ArrayList();
-            Dictionary<int, double> docCount = new Dictionary<int, double>();
+            Dictionary<int, double> docScores = new Dictionary<int, double>();
 
             int result;
 
-            foreach (InvInd.IndexTerm term in queryTerms)
+            foreach (IndexTerm term in queryTerms)
             {
                 // BinarySearch needs indexTerms to be sorted by the same ordering IndTermComp
                 // uses, so extractTerms must run first and its sort must agree with this comparer.
@@ -75,55 +75,54 @@ namespace InvInd
                 searchResult.Add(result);
             }
 
-            InvInd.IndexTerm searchedTerm;
+            IndexTerm searchedTerm;
             LinkedList<Posting> searchedList;
-            double temp;
-            double docCountTerm;
-            double docCountTermUpdate;
-            double newCount;
+            double idf;
+            double termScore;
+            double oldScore;
+            double newScore;
 
             foreach (int index in searchResult)
             {
                 if (index >= 0)
                 {
-                    searchedTerm = (InvInd.IndexTerm)indexTerms[index];
-                    searchedList = new LinkedList<Posting>();
+                    searchedTerm = (IndexTerm)indexTerms[index];
                     searchedList = searchedTerm.list;
 
                     // Inverse document frequency, ln(155 / docFreq), assumes 155 documents in
                     // total. Example: a term found in 5 diagnoses gets ln(31) ≈ 3.43; a term found
                     // in all 155 gets 0 and adds nothing to any score.
-                    temp = Math.Log((155.0 / searchedTerm.docFreq));
+                    idf = Math.Log((155.0 / searchedTerm.docFreq));
 
                     foreach (Posting posting in searchedList)
                     {
-                        if (!docCount.ContainsKey(posting.code))
+                        if (!docScores.ContainsKey(posting.code))
                         {
                             // Score contribution is weighted tf times idf divided by the document
                             // length. Example: tf 5 (one hit in the diagnosis field), idf 3.43,
                             // length sqrt(16) = 4 gives 4.29.
-                            docCountTerm = (posting.tf * temp);
-                            docCountTerm /= docLengths[posting.code];
-                            docCount.Add(posting.code, docCountTerm);
+                            termScore = (posting.tf * idf);
+                            termScore /= docLengths[posting.code];
+                            docScores.Add(posting.code, termScore);
                         }
                         else
                         {
-                            docCountTermUpdate = docCount[posting.code];
+                            oldScore = docScores[posting.code];
                             // A document matched by several query terms sums their contributions;
                             // a query word repeated twice counts twice.
-                            newCount = posting.tf * temp / docLengths[posting.code] + docCountTermUpdate;
-                            docCount[posting.code] = newCount;
+                            newScore = posting.tf * idf / docLengths[posting.code] + oldScore;
+                            docScores[posting.code] = newScore;
                         }
                     }
                 }
             }
 
-            List<KeyValuePair<int, double>> myList = new List<KeyValuePair<int, double>>(docCount);
+            List<KeyValuePair<int, double>> ranking = new List<KeyValuePair<int, double>>(docScores);
             // Sorts descending by score; documents with equal scores keep no guaranteed order
             // because List.Sort is unstable.
-            myList.Sort(delegate(KeyValuePair<int, double> obj1, KeyValuePair<int, double> obj2) { return obj2.Value.CompareTo(obj1.Value); });
+            ranking.Sort(delegate(KeyValuePair<int, double> obj1, KeyValuePair<int, double> obj2) { return obj2.Value.CompareTo(obj1.Value); });
 
-            return myList;
+            return ranking;
         }
 
 
@@ -133,85 +132,76 @@ namespace InvInd
             System.Collections.ArrayList queryTerms;
             String token;
 
-            LexicalAnalyser l = new LexicalAnalyser(query);
-            InvInd.IndexTerm queryIndexTerm;
+            LexicalAnalyser analyser = new LexicalAnalyser(query);
+            IndexTerm queryIndexTerm;
 
             queryTerms = new System.Collections.ArrayList();
 
-            Stemmer s = new Stemmer();
+            Stemmer stemmer = new Stemmer();
 
-            while (l.GetTerm(out token))
+            while (analyser.GetTerm(out token))
             {
-                s.add(token);
-                s.stem();
-                token = s.ToString();
+                stemmer.add(token);
+                stemmer.stem();
+                token = stemmer.ToString();
 
-                queryIndexTerm = new InvInd.IndexTerm();
+                queryIndexTerm = new IndexTerm();
                 queryIndexTerm.word = token;
                 queryIndexTerm.code = 0;
                 queryIndexTerm.weight = 0.0;
                 queryTerms.Add(queryIndexTerm);
             }
 
-            InvInd.IndTermComp indTermComp = new IndTermComp();
+            IndTermComp indTermComp = new IndTermComp();
             System.Collections.ArrayList searchResult = new System.Collections.ArrayList();
             Dictionary<int, double> docCount = new Dictionary<int, double>();
 
             int result;
 
-            foreach (InvInd.IndexTerm term in queryTerms)
+            foreach (IndexTerm term in queryTerms)
             {
                 result = indexTermsNIC.BinarySearch(term, indTermComp);
                 searchResult.Add(result);
             }
 
-            InvInd.IndexTerm searchedTerm;
+            IndexTerm searchedTerm;
             LinkedList<Posting> searchedList;
-            double temp;
-            double docCountTerm;
             double docCountTermUpdate;
 
             foreach (int index in searchResult)
             {
                 if (index >= 0)
                 {
-                    searchedTerm = (InvInd.IndexTerm)indexTermsNIC[index];
-                    searchedList = new LinkedList<Posting>();
+                    searchedTerm = (IndexTerm)indexTermsNIC[index];
                     searchedList = searchedTerm.list;
 
-                    // The idf is computed here but the scores below do not use it: a matched NIC
-                    // document scores 1 for each query word that it holds.
-                    temp = Math.Log((155.0 / searchedTerm.docFreq));
-
+                    // A matched NIC document scores 1 for each query word that it holds.
                     foreach (Posting posting in searchedList)
                     {
                         if (!docCount.ContainsKey(posting.code))
                         {
-                            docCountTerm = 1;
-                            docCount.Add(posting.code, docCountTerm);
+                            docCount.Add(posting.code, 1);
                         }
                         else
                         {
                             docCountTermUpdate = docCount[posting.code];
-                            temp = docCountTermUpdate + 1;
-                            docCount[posting.code] = temp;
+                            docCount[posting.code] = docCountTermUpdate + 1;
                         }
                     }
                 }
             }
 
-            List<KeyValuePair<int, double>> myList = new List<KeyValuePair<int, double>>(docCount);
-            myList.Sort(delegate(KeyValuePair<int, double> obj1, KeyValuePair<int, double> obj2) { return obj2.Value.CompareTo(obj1.Value); });
+            List<KeyValuePair<int, double>> ranking = new List<KeyValuePair<int, double>>(docCount);
+            ranking.Sort(delegate(KeyValuePair<int, double> obj1, KeyValuePair<int, double> obj2) { return obj2.Value.CompareTo(obj1.Value); });
 
-            return myList;
+            return ranking;
         }
 
         public void extractTerms()
         {
-            System.Collections.ArrayList indTerms = new System.Collections.ArrayList();
-            Stopwords s = new Stopwords("..\\..\\..\\stopwords.txt");
+            Stopwords stopwords = new Stopwords("..\\..\\..\\stopwords.txt");
             
-            System.Collections.ArrayList temp = new System.Collections.ArrayList();
+            System.Collections.ArrayList terms = new System.Collections.ArrayList();
             Stemmer stemmer = new Stemmer();
 
             System.Data.SqlClient.SqlConnectionStringBuilder cnnSB = new System.Data.SqlClient.SqlConnectionStringBuilder();
@@ -224,15 +214,13 @@ namespace InvInd
             
             try
             {
-                System.Data.SqlClient.SqlDataReader rdr = null;
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("select * from NANDA order by Kode", DBConnection);
-                rdr = cmd.ExecuteReader();
+                System.Data.SqlClient.SqlDataReader rdr = cmd.ExecuteReader();
 
                 while (rdr.Read())
                 {
                     int code = rdr.GetInt32(0);
 
-                    double docLength = 0;
                     double sum = 0;
 
                     // Reads columns 1 to 7 of NANDA by position, so the index depends on the
@@ -241,7 +229,7 @@ namespace InvInd
                     {
                         string search = rdr[i].ToString();
                         
-                        LexicalAnalyser l = new LexicalAnalyser(search);
+                        LexicalAnalyser analyser = new LexicalAnalyser(search);
 
                         double factor;
                         // Field weights: a term in the diagnosis column counts 5, in the
@@ -251,18 +239,18 @@ namespace InvInd
                         else if (i == 2) factor = 2.0;  //Description
                         else factor = 1.0;              //All the rest
                         
-                        while (l.GetTerm(out search))
+                        while (analyser.GetTerm(out search))
                         {
-                            if (!(s.isStopWord(search)))
+                            if (!(stopwords.isStopWord(search)))
                             {
                                 stemmer.add(search);
                                 stemmer.stem();
                                 search = stemmer.ToString();
-                                InvInd.IndexTerm term = new InvInd.IndexTerm();
+                                IndexTerm term = new IndexTerm();
                                 term.word = search;
                                 term.code = code;
                                 term.weight = factor;
-                                temp.Add(term);
+                                terms.Add(term);
                                 // sum counts terms that are not stop words, whatever their field
                                 // weight, so the document length is sqrt(term count), not the norm
                                 // of the weighted vector. A row with no terms gets length 0 and
@@ -285,69 +273,67 @@ namespace InvInd
             DBConnection.Close();
 
             //Sorting an array list of terms
-            temp.Sort();
+            terms.Sort();
 
             //Making clean terms (1 term per list for each word)
-            System.Collections.ArrayList temp2 = new System.Collections.ArrayList();
+            System.Collections.ArrayList cleanTerms = new System.Collections.ArrayList();
             int first = 0;
-            int counter2 = 0;
             // The do/while runs once before checking Count, so an empty result from the database
             // is checked for here and gives an empty index.
             do
             {
                 int next = 1;
-                if (first < temp.Count && temp[first] != null)
+                if (first < terms.Count && terms[first] != null)
                 {
                     LinkedList<Posting> list = new LinkedList<Posting>();
                     Posting p = new Posting();
-                    p.tf = ((InvInd.IndexTerm)temp[first]).weight;
-                    p.code = ((InvInd.IndexTerm)temp[first]).code;
+                    p.tf = ((IndexTerm)terms[first]).weight;
+                    p.code = ((IndexTerm)terms[first]).code;
                     list.AddLast(p);
 
                     // Collects every entry for the same word. A document that has the word several
                     // times, or in several fields, has its weights added into one posting, so
                     // docFreq counts distinct documents.
-                    while (first + next < temp.Count && ((InvInd.IndexTerm)temp[first]).word.Equals(((InvInd.IndexTerm)temp[first + next]).word))
+                    while (first + next < terms.Count && ((IndexTerm)terms[first]).word.Equals(((IndexTerm)terms[first + next]).word))
                     {
                         Posting p2 = new Posting();
                         Boolean dup = false;
                         foreach (Posting p1 in list)
                         {
-                            if (p1.code == ((InvInd.IndexTerm)temp[first + next]).code)
+                            if (p1.code == ((IndexTerm)terms[first + next]).code)
                             {
                                 dup = true;
-                                p1.tf += ((InvInd.IndexTerm)temp[first + next]).weight;
+                                p1.tf += ((IndexTerm)terms[first + next]).weight;
                             }
                         }
 
                         if (!dup)
                         {
-                            p2.tf = ((InvInd.IndexTerm)temp[first + next]).weight;
-                            p2.code = ((InvInd.IndexTerm)temp[first + next]).code;
+                            p2.tf = ((IndexTerm)terms[first + next]).weight;
+                            p2.code = ((IndexTerm)terms[first + next]).code;
                             list.AddLast(p2);
                         }
                         next++;
                     }
-                    InvInd.IndexTerm tempTerm = new InvInd.IndexTerm();
-                    tempTerm.word = ((InvInd.IndexTerm)temp[first]).word;
-                    tempTerm.list = list;
-                    tempTerm.docFreq = list.Count;
-                    temp2.Add(tempTerm);
-                    counter2++;
+                    IndexTerm cleanTerm = new IndexTerm();
+                    cleanTerm.word = ((IndexTerm)terms[first]).word;
+                    cleanTerm.list = list;
+                    cleanTerm.docFreq = list.Count;
+                    cleanTerms.Add(cleanTerm);
                 }
                 first = first + next;
             }
-            while (first < temp.Count);
+            while (first < terms.Count);
             
-            //Cloning the array to our class attribute
-            indexTerms = (System.Collections.ArrayList)temp2.Clone();
+            //Storing the clean terms in our class attribute
+            indexTerms = cleanTerms;
         }
 
 //*****************NIC*******************
 
         public void extractTermsNIC()
         {
-            System.Collections.ArrayList temp = new System.Collections.ArrayList();
+            System.Collections.ArrayList terms = new System.Collections.ArrayList();
             Stemmer stemmer = new Stemmer();
 
             System.Data.SqlClient.SqlConnectionStringBuilder cnnSB = new System.Data.SqlClient.SqlConnectionStringBuilder();
@@ -360,9 +346,8 @@ namespace InvInd
 
             try
             {
-                System.Data.SqlClient.SqlDataReader rdr = null;
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("select * from NIC order by Kode", DBConnection);
-                rdr = cmd.ExecuteReader();
+                System.Data.SqlClient.SqlDataReader rdr = cmd.ExecuteReader();
 
                 while (rdr.Read())
                 {
@@ -374,20 +359,20 @@ namespace InvInd
                     {
                         string search = rdr[i].ToString();
 
-                        LexicalAnalyser l = new LexicalAnalyser(search);
+                        LexicalAnalyser analyser = new LexicalAnalyser(search);
 
                         int factor = 1;
 
-                        while (l.GetTerm(out search))
+                        while (analyser.GetTerm(out search))
                         {
                             stemmer.add(search);
                             stemmer.stem();
                             search = stemmer.ToString();
-                            InvInd.IndexTerm term = new InvInd.IndexTerm();
+                            IndexTerm term = new IndexTerm();
                             term.word = search;
                             term.code = code;
                             term.weight = factor;
-                            temp.Add(term);
+                            terms.Add(term);
                         }
                     }
                 }
@@ -401,57 +386,55 @@ namespace InvInd
             DBConnection.Close();
 
             //Sorting an array list of terms
-            temp.Sort();
+            terms.Sort();
 
             //Making clean terms (1 term per list for each word)
-            System.Collections.ArrayList temp2 = new System.Collections.ArrayList();
+            System.Collections.ArrayList cleanTerms = new System.Collections.ArrayList();
             int first = 0;
-            int counter2 = 0;
             do
             {
                 int next = 1;
-                if (first < temp.Count && temp[first] != null)
+                if (first < terms.Count && terms[first] != null)
                 {
                     LinkedList<Posting> list = new LinkedList<Posting>();
                     Posting p = new Posting();
-                    p.tf = ((InvInd.IndexTerm)temp[first]).weight;
-                    p.code = ((InvInd.IndexTerm)temp[first]).code;
+                    p.tf = ((IndexTerm)terms[first]).weight;
+                    p.code = ((IndexTerm)terms[first]).code;
                     list.AddLast(p);
 
-                    while (first + next < temp.Count && ((InvInd.IndexTerm)temp[first]).word.Equals(((InvInd.IndexTerm)temp[first + next]).word))
+                    while (first + next < terms.Count && ((IndexTerm)terms[first]).word.Equals(((IndexTerm)terms[first + next]).word))
                     {
                         Posting p2 = new Posting();
                         Boolean dup = false;
                         foreach (Posting p1 in list)
                         {
-                            if (p1.code == ((InvInd.IndexTerm)temp[first + next]).code)
+                            if (p1.code == ((IndexTerm)terms[first + next]).code)
                             {
                                 dup = true;
-                                p1.tf += ((InvInd.IndexTerm)temp[first + next]).weight;
+                                p1.tf += ((IndexTerm)terms[first + next]).weight;
                             }
                         }
 
                         if (!dup)
                         {
-                            p2.tf = ((InvInd.IndexTerm)temp[first + next]).weight;
-                            p2.code = ((InvInd.IndexTerm)temp[first + next]).code;
+                            p2.tf = ((IndexTerm)terms[first + next]).weight;
+                            p2.code = ((IndexTerm)terms[first + next]).code;
                             list.AddLast(p2);
                         }
                         next++;
                     }
-                    InvInd.IndexTerm tempTerm = new InvInd.IndexTerm();
-                    tempTerm.word = ((InvInd.IndexTerm)temp[first]).word;
-                    tempTerm.list = list;
-                    tempTerm.docFreq = list.Count;
-                    temp2.Add(tempTerm);
-                    counter2++;
+                    IndexTerm cleanTerm = new IndexTerm();
+                    cleanTerm.word = ((IndexTerm)terms[first]).word;
+                    cleanTerm.list = list;
+                    cleanTerm.docFreq = list.Count;
+                    cleanTerms.Add(cleanTerm);
                 }
                 first = first + next;
             }
-            while (first < temp.Count);
+            while (first < terms.Count);
 
-            //Cloning the array to our class attribute
-            indexTermsNIC = (System.Collections.ArrayList)temp2.Clone();
+            //Storing the clean terms in our class attribute
+            indexTermsNIC = cleanTerms;
         }
     }
 }
