@@ -64,7 +64,7 @@ namespace OverallDesign
             this.txtQuery.TabIndex = 0;
             this.txtQuery.Text = "Skriv inn ett eller flere søkeord";
             this.txtQuery.MouseClick += new System.Windows.Forms.MouseEventHandler(this.txtQuery_MouseClick);
-            this.txtQuery.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
+            this.txtQuery.TextChanged += new System.EventHandler(this.txtQuery_TextChanged);
             // 
             // lswResult
             // 

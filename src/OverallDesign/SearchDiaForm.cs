@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 
-using OverallDesign;
 using HelpDisplay;
 using InvInd;
 
@@ -28,7 +27,7 @@ namespace OverallDesign
             this.StartPosition = FormStartPosition.Manual;
         }
 
-        private void txtSearch_TextChanged(object sender, EventArgs e)
+        private void txtQuery_TextChanged(object sender, EventArgs e)
         {
             // Each keystroke runs a fresh search. The result is cast to a list of code/score pairs
             // and listed in the order the index returns it.
@@ -36,7 +35,7 @@ namespace OverallDesign
             lswResult.Items.Clear();
 
             SqlConnection Conn = new SqlConnection();
-            Conn.ConnectionString = "Data Source=.\\SQLEXPRESS;AttachDbFilename=\"C:\\Program Files\\Microsoft SQL Server\\MSSQL.1\\MSSQL\\Data\\NyKode.mdf\";Integrated Security=True;Connect Timeout=30;User Instance=True"; ;
+            Conn.ConnectionString = "Data Source=.\\SQLEXPRESS;AttachDbFilename=\"C:\\Program Files\\Microsoft SQL Server\\MSSQL.1\\MSSQL\\Data\\NyKode.mdf\";Integrated Security=True;Connect Timeout=30;User Instance=True";
 
             SqlCommand Cmd = new SqlCommand();
             Cmd.Connection = Conn;
@@ -117,23 +116,21 @@ namespace OverallDesign
                 // indexer below throws and ends in the catch.
                 reader.Read();
 
-                String helpStr = string.Format("{0}\n {1}\n{2}\n{3}\n{4}", reader[1], reader[2], reader[3], reader[4], reader[5]);
-
                 // henter data fra databasen
 
-                String d = reader[1].ToString();
+                String diagnose = reader[1].ToString();
                 String def = reader[2].ToString();
                 String kje = reader[3].ToString();
                 String rf = reader[4].ToString();
-                String fao = reader[5].ToString();
+                String relaterte = reader[5].ToString();
                 // Column 7 is matched against Klasse.Navn in the next query. Columns 1 to 5 fill
                 // the help text.
-                String klasseNr = reader[7].ToString();
+                String klasseNavn = reader[7].ToString();
                 reader.Close();
                 
                 Cmd.Parameters.Clear();
                 Cmd.CommandText = "Select Klasse.Navn,Klasse.DomeneNr from Klasse,NANDA where Klasse.Navn = @navn";
-                Cmd.Parameters.AddWithValue("@navn", klasseNr);
+                Cmd.Parameters.AddWithValue("@navn", klasseNavn);
                 reader = Cmd.ExecuteReader();
                 reader.Read();
                 
@@ -151,7 +148,7 @@ namespace OverallDesign
                 
                 // legger data inn i rtfeltet
                 
-                frmHelp.Text = d;
+                frmHelp.Text = diagnose;
                 // Assigning SelectedText inserts at the caret using the current selection font and
                 // colour. Each assignment therefore appends with the style set just before it.
                 frmHelp.rtxHelp.SelectionFont = new Font("Arial", 10, FontStyle.Bold);
@@ -159,35 +156,34 @@ namespace OverallDesign
                 frmHelp.rtxHelp.SelectedText = "\n" + domene + "\n      -"; 
                 frmHelp.rtxHelp.SelectedText = klasse + "\n            -";
                 frmHelp.rtxHelp.SelectionFont = new Font("Arial", 10, FontStyle.Bold | FontStyle.Underline);
-                frmHelp.rtxHelp.SelectedText = d + "\n\n";
+                frmHelp.rtxHelp.SelectedText = diagnose + "\n\n";
                 frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                 frmHelp.rtxHelp.SelectedText = "\nDefinisjon\n";
                 frmHelp.rtxHelp.SelectedText = def;
                 
                 // A section header is written only when that field has text, so empty fields leave
                 // no heading.
-                if (!kje.ToString().Length.Equals(0x0))
+                if (kje.Length != 0)
                 {
                     frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                     frmHelp.rtxHelp.SelectedText = "\nKjennetegn:\n";
                     frmHelp.rtxHelp.SelectedText = kje;
                 }
              
-                if (!rf.ToString().Length.Equals(0x0))
+                if (rf.Length != 0)
                 {
                     frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                     frmHelp.rtxHelp.SelectedText = "\nRisikofaktorer:\n";
                     frmHelp.rtxHelp.SelectedText = rf;
                 }
         
-                if (!fao.ToString().Length.Equals(0x0))
+                if (relaterte.Length != 0)
                 {
                     frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                     frmHelp.rtxHelp.SelectedText = "\nRelaterte faktorer:\n";
-                    frmHelp.rtxHelp.SelectedText = fao;
+                    frmHelp.rtxHelp.SelectedText = relaterte;
                 }
                 
-                char[] delimiters = new char[] { ' ', ','};
                 // Split() with no arguments splits on whitespace only. Commas stay part of a word.
                 String[] searchWords = txtQuery.Text.Split();
                 
@@ -200,11 +196,10 @@ namespace OverallDesign
                     {
                         // The search starts one past the previous hit, so the loop moves forward
                         // and ends when Find returns -1. A match at position 0 is never found.
-                        int tmpStart = start + 1;
                         // Find with None ignores case. The match is selected here, since Mono's
                         // Find does not select it; the write below replaces it with the query word,
                         // so the shown text takes the query's casing, and then colours it blue.
-                        start = frmHelp.rtxHelp.Find(word, tmpStart, RichTextBoxFinds.None);
+                        start = frmHelp.rtxHelp.Find(word, start + 1, RichTextBoxFinds.None);
                         if (start >= 0)
                         {
                             frmHelp.rtxHelp.Select(start, word.Length);
@@ -271,7 +266,7 @@ namespace OverallDesign
             ListView.SelectedListViewItemCollection selectedItemCollection = this.lswResult.SelectedItems;
             if (selectedItemCollection.Count > 0)
             {
-                lblInterv.Text = (String)selectedItemCollection[0].Text;
+                lblInterv.Text = selectedItemCollection[0].Text;
                 btnOK.Enabled=true;
             }
         }
@@ -293,7 +288,7 @@ namespace OverallDesign
             if (selectedItemCollection.Count > 0)
             {
                 // A double click reports at once, with the same Label and Accept sequence as OK.
-                lblInterv.Text = (String)selectedItemCollection[0].Text;
+                lblInterv.Text = selectedItemCollection[0].Text;
                 this.Label = lblInterv.Text;
                 Close();
                 if (Accept != null) Accept(this, EventArgs.Empty);
