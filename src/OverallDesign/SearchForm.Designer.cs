@@ -64,7 +64,7 @@ namespace OverallDesign
             this.Controls.Add(this.btnCancel);
             this.Name = "SearchForm";
             this.Text = "Søk etter diagnose";
-            this.Load += new System.EventHandler(this.NewDiagForm_Load);
+            this.Load += new System.EventHandler(this.SearchForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

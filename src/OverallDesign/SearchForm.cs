@@ -170,7 +170,7 @@ namespace OverallDesign
             browserForm.Show(this);
         }
 
-        private void NewDiagForm_Load(object sender, EventArgs e)
+        private void SearchForm_Load(object sender, EventArgs e)
         {
             // Selects the hint text so the first keystroke replaces it.
             txtSearch.SelectAll();

@@ -55,7 +55,7 @@ namespace OverallDesign
             this.txtQuery.TabIndex = 0;
             this.txtQuery.Text = "Skriv inn ett eller flere søkeord";
             this.txtQuery.MouseClick += new System.Windows.Forms.MouseEventHandler(this.txtQuery_MouseClick);
-            this.txtQuery.TextChanged += new System.EventHandler(this.txtSearch_TextChanged);
+            this.txtQuery.TextChanged += new System.EventHandler(this.txtQuery_TextChanged);
             // 
             // lswResult
             // 
@@ -93,7 +93,7 @@ namespace OverallDesign
             this.Controls.Add(this.btnCancel);
             this.Name = "SearchIntForm";
             this.Text = "Søk etter behandlingsplantiltak";
-            this.Load += new System.EventHandler(this.SearchDiaForm_Load);
+            this.Load += new System.EventHandler(this.SearchIntForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

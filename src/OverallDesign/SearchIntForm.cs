@@ -21,7 +21,7 @@ namespace OverallDesign
             frmHelp = new HelpForm();
         }
 
-        private void txtSearch_TextChanged(object sender, EventArgs e)
+        private void txtQuery_TextChanged(object sender, EventArgs e)
         {
             // The cast assumes searchNIC returns a List of (code, score) pairs; any other runtime
             // type throws InvalidCastException.
@@ -55,8 +55,8 @@ namespace OverallDesign
                     // message, and the items added before that remain in the list.
                     dataReader.Read();
 
-                    string diaNavn = dataReader.GetSqlString(0).ToString().Trim();
-                    lswResult.Items.Add(diaNavn);
+                    string intNavn = dataReader.GetSqlString(0).ToString().Trim();
+                    lswResult.Items.Add(intNavn);
                     dataReader.Close();
                 }
             }
@@ -70,7 +70,7 @@ namespace OverallDesign
             }
         }
 
-        private void SearchDiaForm_Load(object sender, EventArgs e)
+        private void SearchIntForm_Load(object sender, EventArgs e)
         {
             txtQuery.SelectAll();
         }
