@@ -15,7 +15,7 @@ namespace OverallDesign
 	    private InvertedIndex invInd;
         private SearchForm parent;
         private HelpForm frmHelp;
-        private bool firstCheckedDhange;
+        private bool firstCheckedChange;
         private string label;
         #endregion
        
@@ -54,11 +54,11 @@ namespace OverallDesign
         {
             // The cast assumes search returns a List of code/score pairs; any other list type
             // throws here, before the list is cleared.
-            List<KeyValuePair<int, double>> result = (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<int, double>>)invInd.search(query);
+            List<KeyValuePair<int, double>> result = (List<KeyValuePair<int, double>>)invInd.search(query);
             lvwResult.Items.Clear();
-            SqlConnection connection = new System.Data.SqlClient.SqlConnection();
+            SqlConnection connection = new SqlConnection();
             connection.ConnectionString = "Data Source=.\\SQLEXPRESS;AttachDbFilename=\"C:\\Program Files\\Microsoft SQL Server\\MSSQL.1\\MSSQL\\Data\\NyKode.mdf\";Integrated Security=True;Connect Timeout=30;User Instance=True";
-            SqlCommand command = new System.Data.SqlClient.SqlCommand();
+            SqlCommand command = new SqlCommand();
             command.Connection = connection;
             //Gjennomgår hvert element i result, spørr databasen for label (diagnose) og definerer det som element i ResultForm 
             try
@@ -144,13 +144,12 @@ namespace OverallDesign
                 connection.Open();
                 string tmpLabel = hoverItem.Text;
                 //Tar alle attributtene til diagnosen som bruker holder musen over
-                SqlCommand command2 = new SqlCommand("select * from NANDA where Diagnose=@diagnose", connection);
-                command2.Parameters.AddWithValue("@diagnose", tmpLabel);
-                SqlDataReader read = command2.ExecuteReader();
+                SqlCommand command = new SqlCommand("select * from NANDA where Diagnose=@diagnose", connection);
+                command.Parameters.AddWithValue("@diagnose", tmpLabel);
+                SqlDataReader read = command.ExecuteReader();
                 // The hover lookup is by diagnosis text, so it relies on the listed label matching
                 // Diagnose exactly after the earlier Trim.
                 read.Read();
-                string message = String.Format("{0}\n {1}\n{2}\n{3}\n{4}", read[1], read[2], read[3], read[4], read[5]);
                 string diagnosis = read[1].ToString();
                 string definisjon = read[2].ToString();
                 string kjennetegn = read[3].ToString();
@@ -161,17 +160,17 @@ namespace OverallDesign
                 string classe = read[7].ToString();
                 read.Close();
                 //Tar alle atrrtibutter til klassen og domenet som diagnosen ligger under
-                command2.CommandText = "Select Klasse.Navn,Klasse.DomeneNr from Klasse,NANDA where Klasse.Navn = @klasse";
+                command.CommandText = "Select Klasse.Navn,Klasse.DomeneNr from Klasse,NANDA where Klasse.Navn = @klasse";
                 // The same command is reused, so @diagnose stays bound alongside @klasse.
-                command2.Parameters.AddWithValue("@klasse", classe);
-                read = command2.ExecuteReader();
+                command.Parameters.AddWithValue("@klasse", classe);
+                read = command.ExecuteReader();
                 read.Read();
                 string tmpClasse = read[0].ToString();
                 // The direct cast throws if DomeneNr is not stored as a 32-bit int.
                 int tmpDomeneNr = (int)read[1];
                 read.Close(); 
-                command2.CommandText = "Select Domene.Navn from Domene,Klasse where Domene.Nr = " + tmpDomeneNr;
-                read = command2.ExecuteReader();
+                command.CommandText = "Select Domene.Navn from Domene,Klasse where Domene.Nr = " + tmpDomeneNr;
+                read = command.ExecuteReader();
                 read.Read();
                 string tmpDomene = read[0].ToString();
                 //Oppretter et nytt hjelpeform, legger til navn, definisjon og klasse
@@ -180,7 +179,6 @@ namespace OverallDesign
                 // SelectedText inserts at the caret using the current SelectionFont and
                 // SelectionColor, so each font or color change must come before the text it
                 // styles.
-                Font currentFont = frmHelp.rtxHelp.SelectionFont;
                 frmHelp.rtxHelp.SelectionFont = new Font("Arial", 10, FontStyle.Bold);
                 frmHelp.rtxHelp.SelectionColor = Color.Green;
                 frmHelp.rtxHelp.SelectedText = "\n" + tmpDomene + "\n      -";
@@ -192,19 +190,19 @@ namespace OverallDesign
                 frmHelp.rtxHelp.SelectedText = definisjon;
                 //Hvis kjennetegn (definisjonelle kjennetegn) er større enn 0 i lengde, 
                 //legg denne til hjelpeformet, samme med risikofaktorer og relaterte faktorer
-                if (kjennetegn.ToString().Length != 0)
+                if (kjennetegn.Length != 0)
                 {
                     frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                     frmHelp.rtxHelp.SelectedText = "\nKjennetegn:\n";
                     frmHelp.rtxHelp.SelectedText = kjennetegn;
                 }
-                if (risikofaktorer.ToString().Length != 0)
+                if (risikofaktorer.Length != 0)
                 {
                     frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                     frmHelp.rtxHelp.SelectedText = "\nRisikofaktorer:\n";
                     frmHelp.rtxHelp.SelectedText = risikofaktorer;
                 }
-                if (relaterteFaktorer.ToString().Length != 0)
+                if (relaterteFaktorer.Length != 0)
                 {
                     frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                     frmHelp.rtxHelp.SelectedText = "\nRelaterte faktorer:\n";
@@ -233,14 +231,14 @@ namespace OverallDesign
             ListView.CheckedListViewItemCollection selected = lvwResult.CheckedItems;
             // Keeps at most one box checked: when a box is being checked, the earlier checked item
             // is unchecked.
-            if (selected.Count != 0 && firstCheckedDhange && e.NewValue == CheckState.Checked)
+            if (selected.Count != 0 && firstCheckedChange && e.NewValue == CheckState.Checked)
             {
                 // Setting Checked here re-enters this handler as an unchecking, which stops there.
                 selected[0].Checked = false;
             }
-            if (!firstCheckedDhange)
+            if (!firstCheckedChange)
             {
-                firstCheckedDhange = true;
+                firstCheckedChange = true;
             }
         }
         #endregion
