@@ -133,15 +133,11 @@ namespace OverallDesign
                         // Columns are read by position, so this code depends on the NANDA column
                         // order: 1 name, 2 definition, 3 defining characteristics, 4 risk factors,
                         // 5 related factors, 7 class.
-                        string info = string.Format("{0}\n {1}\n{2}\n{3}\n{4}",
-                        datar[1], datar[2],
-                        datar[3], datar[4], datar[5]);
-
                         string NamnDiag = datar[1].ToString();
                         string Def = datar[2].ToString();
                         string Kjenn = datar[3].ToString();
                         string RF = datar[4].ToString();
-                        string Relerte = datar[5].ToString();
+                        string Relaterte = datar[5].ToString();
                         string Klasse = datar[7].ToString();
                         // This reader must be closed before the command runs its next text, even
                         // with MARS enabled.
@@ -168,9 +164,6 @@ namespace OverallDesign
 
                         frmHelp.Text = NamnDiag;
 
-                        // oldFont is saved but never restored.
-                        var oldFont = frmHelp.rtxHelp.SelectionFont;
-
                         frmHelp.rtxHelp.SelectionFont = new Font("Arial", 10, FontStyle.Bold);
                         frmHelp.rtxHelp.SelectionColor = Color.Green;
                         frmHelp.rtxHelp.SelectedText = "\n"+NavnOmr + "\n      -";
@@ -184,25 +177,25 @@ namespace OverallDesign
 
                         // Optional sections are added only when non-empty, so a diagnosis with no
                         // risk factors gets no "Risikofaktorer" heading.
-                        if (Kjenn.ToString().Length != 0)
+                        if (Kjenn.Length != 0)
                         {
                             frmHelp.rtxHelp.SelectionFont = new Font("Arial",12 );
                             frmHelp.rtxHelp.SelectedText = "\nKjennetegn:\n";
                             frmHelp.rtxHelp.SelectedText = Kjenn;
                         }
 
-                        if (RF.ToString().Length != 0)
+                        if (RF.Length != 0)
                         {
                             frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                             frmHelp.rtxHelp.SelectedText = "\nRisikofaktorer:\n";
                             frmHelp.rtxHelp.SelectedText = RF;
                         }
 
-                        if (Relerte.ToString().Length != 0)
+                        if (Relaterte.Length != 0)
                         {
                             frmHelp.rtxHelp.SelectionFont = new Font("Arial", 12);
                             frmHelp.rtxHelp.SelectedText = "\nRelaterte faktorer:\n";
-                            frmHelp.rtxHelp.SelectedText = Relerte;
+                            frmHelp.rtxHelp.SelectedText = Relaterte;
                         }
                         datar.Close();
 
@@ -253,14 +246,14 @@ namespace OverallDesign
             // and no class node is expanded.
             if (!Label.Contains("Frittstående"))
             {
-                SqlCommand nan = new SqlCommand("select Klassenavn from NANDA where Diagnose=@diag", konn1);
-                nan.Parameters.AddWithValue("@diag", Label);
-                SqlDataReader dan = nan.ExecuteReader();
-                // The reader dan is never closed. It shares konn1 with the domain query below,
+                SqlCommand kommNanda = new SqlCommand("select Klassenavn from NANDA where Diagnose=@diag", konn1);
+                kommNanda.Parameters.AddWithValue("@diag", Label);
+                SqlDataReader datarNanda = kommNanda.ExecuteReader();
+                // The reader datarNanda is never closed. It shares konn1 with the domain query below,
                 // which relies on MARS being enabled.
-                dan.Read();
+                datarNanda.Read();
 
-                klas = dan[0].ToString();
+                klas = datarNanda[0].ToString();
             }
 
          
@@ -302,15 +295,15 @@ namespace OverallDesign
 
                             // Interventions are matched to classes by class name, not by a key, so
                             // a renamed class leaves its interventions out of the tree.
-                            SqlCommand dia = new SqlCommand("select Intervensjon from NIC where KlasseNavn=@klasse order by Intervensjon", konn3);
-                            dia.Parameters.AddWithValue("@klasse", klasse);
-                            SqlDataReader datar3 = dia.ExecuteReader();
+                            SqlCommand interv = new SqlCommand("select Intervensjon from NIC where KlasseNavn=@klasse order by Intervensjon", konn3);
+                            interv.Parameters.AddWithValue("@klasse", klasse);
+                            SqlDataReader datar3 = interv.ExecuteReader();
 
                             while (datar3.Read())
                             {
-                                string diagnose = datar3[0].ToString();
-                                TreeNode nodeDiagnose = new TreeNode(diagnose);
-                                nodeKlasse.Nodes.Add(nodeDiagnose);
+                                string intervensjon = datar3[0].ToString();
+                                TreeNode nodeIntervensjon = new TreeNode(intervensjon);
+                                nodeKlasse.Nodes.Add(nodeIntervensjon);
                             }
                             datar3.Close();
                         }
