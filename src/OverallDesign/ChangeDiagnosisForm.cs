@@ -58,15 +58,15 @@ namespace OverallDesign
 
             string rfs = null, rfaks = null;
 
-            SqlConnection weCon = new SqlConnection();
-            weCon.ConnectionString = "Data Source=.\\SQLEXPRESS;AttachDbFilename=\"C:\\Program Files\\Microsoft SQL Server\\MSSQL.1\\MSSQL\\Data\\NyKode.mdf\";Integrated Security=True;Connect Timeout=30;User Instance=True";
+            SqlConnection conn = new SqlConnection();
+            conn.ConnectionString = "Data Source=.\\SQLEXPRESS;AttachDbFilename=\"C:\\Program Files\\Microsoft SQL Server\\MSSQL.1\\MSSQL\\Data\\NyKode.mdf\";Integrated Security=True;Connect Timeout=30;User Instance=True";
 
             SqlCommand getNANDA = new SqlCommand();
-            getNANDA.Connection = weCon;
+            getNANDA.Connection = conn;
 
             try
             {
-                weCon.Open();
+                conn.Open();
                 getNANDA.CommandText = "select Kode, Risikofaktorer, Relatertefaktorer from NANDA where Diagnose=@Diagnose;";
                 getNANDA.Parameters.AddWithValue("@Diagnose", (object)Label ?? DBNull.Value);
                 SqlDataReader readNANDA = getNANDA.ExecuteReader();
@@ -85,7 +85,7 @@ namespace OverallDesign
             }
             finally
             {
-                weCon.Close();
+                conn.Close();
             }
 
             String[] relRFs = null;
